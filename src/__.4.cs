@@ -12,21 +12,20 @@ public class 延迟 : MonoBehaviourPunCallbacks
         ping = PhotonNetwork.GetPing();
         延迟Text.text = ping.ToString();
 
-        // Checks run in order, so 50 and 150 land in the higher band; above 300 the previous state
-        // stays.
+        // 低 up to 50, 一般 to 150, 高 to 300; above 300 the previous state stays.
         if (ping <= 50)
         {
             低.SetActive(true);
             一般.SetActive(false);
             高.SetActive(false);
         }
-        if (ping <= 150 && ping >= 50)
+        if (ping <= 150 && ping > 50)
         {
             低.SetActive(false);
             一般.SetActive(true);
             高.SetActive(false);
         }
-        if (ping <= 300 && ping >= 150)
+        if (ping <= 300 && ping > 150)
         {
             低.SetActive(false);
             一般.SetActive(false);

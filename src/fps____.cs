@@ -12,13 +12,15 @@ public class fps是否开启 : MonoBehaviour
         // choice is kept.
         if (!PlayerPrefs.HasKey("是否开启"))
         { PlayerPrefs.SetString("是否开启", 是否); }
+        // The toggle takes the saved choice: "是" on, "否" off.
+        是否开启.isOn = PlayerPrefs.GetString("是否开启") == "是";
     }
 
     // Update is called once per frame
     void Update()
     {
-        // The toggle wins each frame: its state is written to prefs, so the later checks on 是否
-        // leave it unchanged.
+        // From the saved choice taken at Start, the toggle's state is written to prefs each frame,
+        // so the later checks on 是否 leave it unchanged.
         if (PlayerPrefs.HasKey("是否开启"))//如果有
         {
             if (!是否开启.isOn)

@@ -1,0 +1,7 @@
+/// <summary>
+/// Read by JoystickPlayerExample through Horizontal and Vertical only.
+/// </summary>
+public class VariableJoystick : Joystick
+{
+
+}
