@@ -18,6 +18,8 @@ public static class Game
 
     static readonly Dictionary<GameObject, (bool active, string label)> seen = new Dictionary<GameObject, (bool, string)>();
     static readonly Dictionary<GameObject, Vector3> places = new Dictionary<GameObject, Vector3>();
+    static readonly List<(Text text, string value)> typed = new List<(Text, string)>();
+    static readonly Dictionary<Text, string> texts = new Dictionary<Text, string>();
 
     public static void Main()
     {
@@ -34,6 +36,7 @@ public static class Game
     public static void Start()
     {
         SceneManager.sceneBuilder = Build;
+        Text.changed = text => typed.Add((text, text.text));
         Prefabs();
         Build(Boot);
     }
@@ -58,11 +61,7 @@ public static class Game
                 var joystick = Find(2).GetComponent<Joystick>();
                 if (verb == "touch") joystick.OnPointerDown(touch); else joystick.OnDrag(touch);
                 break;
-            case "remote":
-                var player = PhotonNetwork.AddRemotePlayer(w[1]);
-                var mine = PlayerLoop.Objects.Select(g => g.GetComponent<PhotonView>()).First(v => v != null && v.IsMine && v.gameObject.tag == "姥爷tg");
-                PhotonNetwork.CopyView(mine, player);
-                break;
+            case "remote": PhotonNetwork.InstantiateFor(PhotonNetwork.AddRemotePlayer(w[1]), "tg", new Vector3(0, 0, 6), Quaternion.identity); break;
             case "wait": Run(Number(w[1])); return;
             default: throw new ArgumentException("unknown command " + verb);
         }
@@ -85,25 +84,34 @@ public static class Game
         if (Application.quit) Console.WriteLine("quit");
     }
 
-    static string Label(GameObject g)
+    static string Shown(GameObject g)
     {
         var text = g.GetComponent<Text>();
-        if (text != null) return text.text + (text.color.a > 0 ? " " + text.color : "") + (text.enabled ? "" : " (hidden)");
+        if (text != null) return (text.color.a > 0 ? text.color.ToString() : "") + (text.enabled ? "" : " (hidden)");
         return g.GetComponent<TextMesh>()?.text;
     }
 
     static void Show()
     {
+        // A Text that ends the frame changed shows each text it was given in the frame, in order.
+        foreach (var set in typed.GroupBy(c => c.text).ToList())
+        {
+            if (set.Key.text == (texts.TryGetValue(set.Key, out var before) ? before : "")) continue;
+            foreach (var c in set) Console.WriteLine($"{c.text.gameObject.name}: {c.value}");
+            texts[set.Key] = set.Key.text;
+        }
+        typed.Clear();
         foreach (var g in PlayerLoop.Objects.ToList())
         {
-            var now = (g.activeSelf, Label(g));
+            var now = (active: g.activeSelf, label: Shown(g));
             if (!seen.TryGetValue(g, out var was))
             {
                 if (g.transform.parent == null) Console.WriteLine($"spawned {g.name} at {g.transform.position}");
                 places[g] = g.transform.position;
+                was = (now.active, "");
             }
-            else if (was.active != now.activeSelf) Console.WriteLine((now.activeSelf ? "shown " : "hidden ") + g.name);
-            if (now.Item2 != null && now.Item2 != was.label) Console.WriteLine($"{g.name}: {now.Item2}");
+            if (was.active != now.active) Console.WriteLine((now.active ? "shown " : "hidden ") + g.name);
+            if (now.label != null && now.label != was.label) Console.WriteLine($"{g.name}: {now.label}");
             seen[g] = now;
         }
         foreach (var g in seen.Keys.Where(g => !PlayerLoop.Objects.Contains(g)).ToList())
@@ -125,13 +133,16 @@ public static class Game
 
     static Text Label(string name, GameObject parent = null) => Obj(name, parent).AddComponent<Text>();
     static InputField Field(string name, GameObject parent = null) => Obj(name, parent).AddComponent<InputField>();
-    static T Button<T>(string name, GameObject parent = null) where T : Component, new() => Obj(name, parent).AddComponent<T>();
+    static T Add<T>(string name, GameObject parent = null) where T : Component, new() => Obj(name, parent).AddComponent<T>();
 
-    static void Stick<T>(string name, float x) where T : Joystick, new()
+    /// <summary>A joystick at a screen point, its background of radius 100 centred on it.</summary>
+    static T Stick<T>(string name, float x) where T : Joystick, new()
     {
-        var background = Obj("背景", Obj(name, x: x, y: 150)).AddComponent<RectTransform>();
-        background.sizeDelta = new Vector2(200, 200);
-        background.transform.parent.gameObject.AddComponent<T>().background = background;
+        var stick = Add<T>(name);
+        stick.transform.position = new Vector3(x, 150, 0);
+        stick.background = Obj("背景", stick.gameObject).AddComponent<RectTransform>();
+        stick.background.sizeDelta = new Vector2(200, 200);
+        return stick;
     }
 
     /// <summary>What the player's prefab looks up in both game scenes.</summary>
@@ -162,11 +173,11 @@ public static class Game
                 break;
             case "大厅":
                 Obj("大厅").AddComponent<加入大厅>();
-                Button<name>("保存名称").名字输入框 = Field("名字输入框");
+                Add<name>("保存名称").名字输入框 = Field("名字输入框");
                 var shown = Label("当前名称");
                 shown.gameObject.AddComponent<显示当前名称>().名称文本 = shown;
-                Button<删除名称信息>("删除名称");
-                Button<清除所有数据>("清除数据");
+                Add<删除名称信息>("删除名称");
+                Add<清除所有数据>("清除数据");
                 var fpsText = Label("FPS");
                 fpsText.gameObject.AddComponent<fps>().FpsText = fpsText;
                 var fpsSwitch = Obj("FPS开关").AddComponent<Toggle>();
@@ -174,43 +185,43 @@ public static class Game
                 var fpsSaved = fpsSwitch.gameObject.AddComponent<fps是否开启>();
                 fpsSaved.是否开启 = fpsSwitch;
                 fpsSaved.是否 = "是";
-                Button<创建>("创建").房间创建框 = Field("房间创建框");
-                Button<加入>("加入").搜索框 = Field("搜索框");
-                Button<随机匹配>("随机匹配");
+                Add<创建>("创建").房间创建框 = Field("房间创建框");
+                Add<加入>("加入").搜索框 = Field("搜索框");
+                Add<随机匹配>("随机匹配");
                 var list = new List<GameObject> { Obj("房间列表") };
-                var panel = Button<选择加入多人游戏>("房间面板");
+                var panel = Add<选择加入多人游戏>("房间面板");
                 panel.隐藏UI = list;
                 panel.显示UI = list;
                 panel.房间搜索框 = Field("面板搜索框");
                 panel.房间创建框 = Field("面板创建框");
                 panel.最大玩家数 = Field("最大玩家数");
-                Button<从大厅切换关卡>("单人游戏");
-                Button<B站网页跳转>("B站");
-                Button<跳转网页>("爱发电");
-                Button<快手网页跳转>("快手");
-                Button<退出>("退出");
+                Add<从大厅切换关卡>("单人游戏");
+                Add<B站网页跳转>("B站");
+                Add<跳转网页>("爱发电");
+                Add<快手网页跳转>("快手");
+                Add<退出>("退出");
                 break;
             case "多人游戏":
                 PlayerHud();
                 var countdown = Obj("倒计时UI");
-                var spawner = Button<进入游戏生成玩家>("生成玩家");
+                var spawner = Add<进入游戏生成玩家>("生成玩家");
                 spawner.倒计时文本 = Label("倒计时", countdown);
                 spawner.UI = countdown;
                 spawner.出生点 = Obj("出生点", y: 3);
                 spawner.出生点.AddComponent<出生点>();
                 var buttons = new List<GameObject> { Obj("游戏按钮", active: false) };
-                var delayed = Button<延迟开启UI>("界面");
+                var delayed = Add<延迟开启UI>("界面");
                 delayed.开启UI = buttons;
                 delayed.关闭UI = buttons;
-                Button<调用生成子弹>("开火", buttons[0]);
-                Button<调用生成箱子>("生成箱子", buttons[0]);
-                Button<调用函数>("生成物体", buttons[0]);
-                Button<清除所有>("清除", buttons[0]);
-                Button<返回主菜单>("返回主菜单", buttons[0]);
+                Add<调用生成子弹>("开火", buttons[0]);
+                Add<调用生成箱子>("生成箱子", buttons[0]);
+                Add<调用函数>("生成物体", buttons[0]);
+                Add<清除所有>("清除", buttons[0]);
+                Add<返回主菜单>("返回主菜单", buttons[0]);
                 var place = Obj("生成位置", z: 5);
                 place.AddComponent<生成箱子>().生成位置 = place;
                 place.AddComponent<生成物体>();
-                var local = Button<生成>("本地生成", buttons[0]);
+                var local = Add<生成>("本地生成", buttons[0]);
                 local.预制体 = (GameObject)Resources.Load("箱子");
                 local.生成位置 = place;
                 var chat = Obj("聊天");
@@ -237,46 +248,47 @@ public static class Game
                 notify.AddComponent<通知所有玩家关闭血量>().是否调用 = Obj("关闭血量").AddComponent<Toggle>();
                 notify.AddComponent<角色生命值>();
                 var animator = Obj("物体", tag: "物体").AddComponent<Animator>();
-                Button<寻找枪械>("寻找枪械");
-                Button<寻找枪械空物体>("隐藏枪械");
-                Button<寻找并显示>("寻找并显示");
-                Button<手枪>("手枪");
+                Add<寻找枪械>("寻找枪械");
+                Add<寻找枪械空物体>("隐藏枪械");
+                Add<寻找并显示>("寻找并显示");
+                Add<手枪>("手枪");
                 Obj("枪", tag: "item1").AddComponent<gun>();
-                Button<ip>("ip");
-                Button<子弹>("子弹管理");
-                Button<播放>("播放").动画 = animator;
-                var playBool = Button<播放动画>("播放动画");
+                Add<ip>("ip");
+                Add<子弹>("子弹管理");
+                Add<播放>("播放").动画 = animator;
+                var playBool = Add<播放动画>("播放动画");
                 playBool.动画 = animator;
                 playBool.g = true;
-                Button<播放动画视频>("播放视频");
-                Button<寻找并播放>("寻找并播放");
-                Button<播放音频>("音乐").音频 = Obj("音源").AddComponent<AudioSource>();
+                Add<播放动画视频>("播放视频");
+                Add<寻找并播放>("寻找并播放");
+                Add<播放音频>("音乐").音频 = Obj("音源").AddComponent<AudioSource>();
                 var guns = new List<GameObject> { Obj("枪械列表") };
-                var manage = Button<管理UI>("枪械栏");
+                var manage = Add<管理UI>("枪械栏");
                 manage.显示UI = guns;
                 manage.隐藏UI = guns;
                 manage.gameObject.AddComponent<默认隐藏>().隐藏UI = guns;
-                Button<调用显示枪械>("显示枪械").物体 = manage.gameObject;
+                Add<调用显示枪械>("显示枪械").物体 = manage.gameObject;
                 var turret = Obj("炮台", x: 5, z: 5);
                 turret.AddComponent<PhotonView>();
                 turret.AddComponent<一直面对玩家>();
                 break;
             case "单人游戏":
                 PlayerHud();
-                Button<返回菜单>("返回");
-                Button<随机移动>("AI").gameObject.AddComponent<Animator>();
+                Add<返回菜单>("返回");
+                Add<随机移动>("AI").gameObject.AddComponent<Animator>();
                 Obj("创建玩家").AddComponent<创建玩家>();
-                Stick<VariableJoystick>("Variable Joystick", 900);
                 var ball = Obj("球", y: 1);
                 var push = ball.AddComponent<JoystickPlayerExample>();
                 push.speed = 10;
                 push.rb = ball.AddComponent<Rigidbody>();
-                push.variableJoystick = GameObject.Find("Variable Joystick").GetComponent<VariableJoystick>();
+                push.variableJoystick = Stick<VariableJoystick>("Variable Joystick", 900);
                 break;
         }
         seen.Clear();
         places.Clear();
-        foreach (var g in PlayerLoop.Objects) seen[g] = (g.activeSelf, Label(g));
+        typed.Clear();
+        texts.Clear();
+        foreach (var g in PlayerLoop.Objects) seen[g] = (g.activeSelf, Shown(g));
         scene = sceneName;
     }
 

@@ -67,7 +67,6 @@ namespace Photon.Pun
 
     public class PhotonView : MonoBehaviour
     {
-        internal string prefab;
         public int ViewID { get; internal set; }
         public Player Owner { get; internal set; }
         /// <summary>Owned by the local player, or a scene object with no owner.</summary>
@@ -132,7 +131,7 @@ namespace Photon.Pun
         public static bool ConnectUsingSettings()
         {
             connected = Environment.GetEnvironmentVariable("PHOTON_SERVER") != "down";
-            return connected || Refuse("ConnectUsingSettings: the game server can't be reached;");
+            return connected || Refuse("ConnectUsingSettings (the game server can't be reached)");
         }
 
         public static int GetPing() => int.TryParse(Environment.GetEnvironmentVariable("PHOTON_PING"), out var ms) ? ms : 40;
@@ -189,9 +188,12 @@ namespace Photon.Pun
             return player;
         }
 
-        /// <summary>The host makes a copy of a view, as another client has it, owned by that player.</summary>
-        public static GameObject CopyView(PhotonView view, Player owner) =>
-            Spawn(view.prefab, view.transform.position, view.transform.rotation, view.ViewID, owner);
+        /// <summary>
+        /// The host spawns a prefab that another player owns: under a new ViewID, or as a copy of the
+        /// view with the ViewID given.
+        /// </summary>
+        public static GameObject InstantiateFor(Player owner, string prefabName, Vector3 position, Quaternion rotation, int viewID = 0) =>
+            Spawn(prefabName, position, rotation, viewID == 0 ? ++lastViewID : viewID, owner);
 
         static GameObject Spawn(string prefabName, Vector3 position, Quaternion rotation, int viewID, Player owner)
         {
@@ -199,7 +201,6 @@ namespace Photon.Pun
             var view = copy.GetComponent<PhotonView>();
             view.ViewID = viewID;
             view.Owner = owner;
-            view.prefab = prefabName;
             return copy;
         }
 

@@ -7,8 +7,21 @@ namespace UnityEngine.UI
 {
     public class Text : Behaviour
     {
-        public string text = "";
+        /// <summary>The host's hook: called whenever a Text's text changes, to show it.</summary>
+        public static Action<Text> changed;
+        string value = "";
         public Color color;
+
+        public string text
+        {
+            get => value;
+            set
+            {
+                if (this.value == value) return;
+                this.value = value;
+                changed?.Invoke(this);
+            }
+        }
     }
 
     public class InputField : Component

@@ -135,7 +135,8 @@ public class MultiplayerTests : GameTest
     public void BulletFliesFromTheMuzzleAndHurtsAPlayer()
     {
         var player = SpawnPlayer();
-        var target = PhotonNetwork.Instantiate("tg", new Vector3(0, 0, 6), Quaternion.identity);
+        Do("remote Bob");
+        var target = Find("tg(Clone)");
         Run(1);
         Find("开火").SendMessage("生成");
         var bullet = Find("子弹(Clone)");
@@ -152,8 +153,8 @@ public class MultiplayerTests : GameTest
     public void HealthWrittenByTheOwnerReachesOtherCopies()
     {
         var player = SpawnPlayer();
-        Do("remote Bob");
-        var copy = Find("tg(Clone)").GetComponent<血量>();
+        var bob = PhotonNetwork.AddRemotePlayer("Bob");
+        var copy = PhotonNetwork.InstantiateFor(bob, "tg", Vector3.up, Quaternion.identity, player.GetComponent<PhotonView>().ViewID).GetComponent<血量>();
         player.GetComponent<血量>().HP = 80;
         copy.HP = 10;
         Run(0);
@@ -240,7 +241,7 @@ public class MultiplayerTests : GameTest
         Assert.Equal("Ann:hi", Get<Text>("聊天文本").text);
         var bubble = Find("text(Clone)");
         Assert.Same(Find("1").transform, bubble.transform.parent);
-        var copy = PhotonNetwork.CopyView(bubble.GetComponent<PhotonView>(), PhotonNetwork.AddRemotePlayer("Bob"));
+        var copy = PhotonNetwork.InstantiateFor(PhotonNetwork.AddRemotePlayer("Bob"), "text", Vector3.up, Quaternion.identity, bubble.GetComponent<PhotonView>().ViewID);
         bubble.GetComponent<Text>().text = "yo";
         Run(0);
         Assert.Equal("yo", copy.GetComponent<Text>().text);
@@ -307,8 +308,7 @@ public class MultiplayerTests : GameTest
     public void TurretFacesThePlayerFromFiveSeconds()
     {
         EnterRoom();
-        var mine = PhotonNetwork.Instantiate("tg", new Vector3(5, 0, -5), Quaternion.identity);
-        PhotonNetwork.CopyView(mine.GetComponent<PhotonView>(), PhotonNetwork.AddRemotePlayer("Bob"));
+        PhotonNetwork.InstantiateFor(PhotonNetwork.AddRemotePlayer("Bob"), "tg", new Vector3(5, 0, -5), Quaternion.identity);
         Run(4.9f);
         var turret = Find("炮台").transform;
         Assert.Equal(Vector3.forward.ToString(), turret.forward.ToString());
