@@ -65,6 +65,7 @@ public static class Game
             case "wait": Run(Number(w[1])); return;
             default: throw new ArgumentException("unknown command " + verb);
         }
+        Show();
         Run(0);
     }
 
@@ -88,6 +89,9 @@ public static class Game
     {
         var text = g.GetComponent<Text>();
         if (text != null) return (text.color.a > 0 ? text.color.ToString() : "") + (text.enabled ? "" : " (hidden)");
+        var animator = g.GetComponent<Animator>();
+        if (animator != null) return string.Join(" ", animator.parameters.Select(p => $"{p.Key}={p.Value}")) + (animator.playing != null ? " playing" : "");
+        if (g.GetComponent<AudioSource>()?.isPlaying == true) return "sound playing";
         return g.GetComponent<TextMesh>()?.text;
     }
 
