@@ -242,7 +242,7 @@ namespace Photon.Pun
             foreach (var o in view.gameObject.components.OfType<IPunObservable>())
             {
                 try { o.OnPhotonSerializeView(stream, new PhotonMessageInfo()); }
-                catch (Exception e) { Console.Error.WriteLine(e); }
+                catch (Exception e) { PlayerLoop.Report(e, $"{o.GetType()}.OnPhotonSerializeView"); }
             }
         }
     }
