@@ -254,8 +254,9 @@ public static class Game
                 var animator = Obj("物体", tag: "物体").AddComponent<Animator>();
                 Add<寻找枪械>("寻找枪械");
                 Add<寻找枪械空物体>("隐藏枪械");
-                Add<寻找并显示>("寻找并显示");
-                Add<手枪>("手枪");
+                var pistol = Obj("手枪", active: false);
+                pistol.AddComponent<手枪>();
+                Add<寻找并显示>("寻找并显示").物体 = pistol;
                 Obj("枪", tag: "item1").AddComponent<gun>();
                 Add<ip>("ip");
                 Add<子弹>("子弹管理");

@@ -17,8 +17,9 @@ public class 创建 : MonoBehaviourPunCallbacks
         if (PhotonNetwork.IsConnectedAndReady)
         {
             // Up to 20 players; the room name comes straight from the input box.
-            PhotonNetwork.CreateRoom(房间创建框.text, new Photon.Realtime.RoomOptions { MaxPlayers = 20 });
-            PhotonNetwork.LoadLevel("多人游戏");
+            // A refused creation stays in the lobby.
+            if (PhotonNetwork.CreateRoom(房间创建框.text, new Photon.Realtime.RoomOptions { MaxPlayers = 20 }))
+                PhotonNetwork.LoadLevel("多人游戏");
         }
     }
     void Start()

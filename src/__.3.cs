@@ -16,8 +16,9 @@ public class 加入 : MonoBehaviourPunCallbacks
         // room name.
         if (PhotonNetwork.IsConnectedAndReady)
         {
-            PhotonNetwork.JoinRoom(搜索框.text);
-            PhotonNetwork.LoadLevel("多人游戏");
+            // A refused join stays in the lobby.
+            if (PhotonNetwork.JoinRoom(搜索框.text))
+                PhotonNetwork.LoadLevel("多人游戏");
         }
     }
     void Start()

@@ -26,7 +26,10 @@ public class 血量 : MonoBehaviour,IPunObservable
     // Update is called once per frame
     void Update()
     {
-        
+        // Only the owner's copy bleeds and dies; the other copies take its HP and the owner's
+        // network destroy.
+        if (!GetComponent<PhotonView>().IsMine)
+            return;
 
         if (HP==50)
         {

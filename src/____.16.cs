@@ -8,9 +8,10 @@ public class 寻找枪械 : MonoBehaviour
     public GameObject 手枪;
     public void 寻找()
     {
-        // FindGameObjectWithTag only returns active objects, so the tagged object must already be
-        // active in the scene.
-        手枪 = GameObject.FindGameObjectWithTag("物体");
+        // FindGameObjectWithTag only returns active objects, so the object found once (or set in
+        // 手枪) is kept to show it again once hidden.
+        if (手枪 == null)
+            手枪 = GameObject.FindGameObjectWithTag("物体");
         手枪.SetActive(true);
 
     }

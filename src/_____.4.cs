@@ -8,7 +8,9 @@ public class 寻找并显示 : MonoBehaviour
     public GameObject 物体;
     public void 显示()
     {
-        物体 = GameObject.Find("手枪");
+        // Find sees active objects only, so an inactive pistol is the one set in 物体.
+        if (物体 == null)
+            物体 = GameObject.Find("手枪");
         物体.SetActive(true);
     }
     // Start is called before the first frame update

@@ -15,6 +15,7 @@ public class 伤害 : MonoBehaviourPunCallbacks
         {
             collision.gameObject.GetComponent<血量>().HP -= 伤害值;//角色
             PhotonNetwork.Destroy(gameObject);//撞到删除本身物体
+            return;
         }
         PhotonNetwork.Destroy(gameObject);//撞到删除本身物体
     }

@@ -31,18 +31,20 @@ public class 检测是否连接服务器 : MonoBehaviourPunCallbacks
         {
                 文本.text = "连接成功正在进入游戏....";
             文本.color = Color.green;
-            音频.Play();
+            if (!音频.isPlaying) 音频.Play();
             重试.SetActive(false);
+            // A connection made in time cancels the queued quit.
+            CancelInvoke("退出");
             Invoke("进入游戏",7);
 
         }
-        // On the first frames IsConnected is still false, which queues 退出 in two seconds unless
-        // the connection completes first.
+        // On the first frames IsConnected is still false, which queues 退出 in two seconds; a
+        // connection made before then cancels it.
         if (!PhotonNetwork.IsConnected)
         {
             文本.text = "连接失败正在退出.....";
             文本.color = Color.red;
-            音频.Play();
+            if (!音频.isPlaying) 音频.Play();
             重试.SetActive(true);
             Invoke("退出",2);
 

@@ -28,14 +28,18 @@ public class LobbyTests : GameTest
         var text = Get<Text>("连接文本");
         Assert.Equal(("连接失败正在退出.....", Color.red), (text.text, text.color));
         Assert.True(Find("重试").activeSelf);
-        Environment.SetEnvironmentVariable("PHOTON_SERVER", null);
-        Find("重试").SendMessage("开始重试");
-        Assert.Equal("正在重试.....", text.text);
-        Assert.True(PhotonNetwork.IsConnected);
         Run(1.8f);
         Assert.False(Application.quit);
         Run(0.2f);
         Assert.True(Application.quit);
+        Restart();
+        Run(0);
+        Environment.SetEnvironmentVariable("PHOTON_SERVER", null);
+        Find("重试").SendMessage("开始重试");
+        Assert.Equal("正在重试.....", Get<Text>("连接文本").text);
+        Assert.True(PhotonNetwork.IsConnected);
+        Run(7.1f);
+        Assert.Equal((false, "大厅"), (Application.quit, Game.scene));
     }
 
     [Fact]
@@ -114,6 +118,7 @@ public class LobbyTests : GameTest
         EnterRoom("mine");
         Assert.Null(PhotonNetwork.CurrentRoom);
         Assert.Equal(0, room.PlayerCount);
+        Assert.Equal("大厅", Game.scene);
     }
 
     [Fact]
@@ -125,6 +130,7 @@ public class LobbyTests : GameTest
         Do("type 搜索框 nope");
         Do("click 加入 加入房间");
         Assert.Null(PhotonNetwork.CurrentRoom);
+        Assert.Equal("大厅", Game.scene);
         Load("大厅");
         Do("type 搜索框 open");
         Do("click 加入 加入房间");

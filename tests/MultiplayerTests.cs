@@ -181,6 +181,13 @@ public class MultiplayerTests : GameTest
         Run(0);
         Assert.Equal((blocks + 10, 2), (Named("血块(Clone)").Length, Named("死掉的天光(Clone)").Length));
         Assert.Empty(GameObject.FindGameObjectsWithTag("姥爷tg"));
+        // Another player's copy leaves bleeding and dying to its owner.
+        var bob = PhotonNetwork.InstantiateFor(PhotonNetwork.AddRemotePlayer("Bob"), "tg", Vector3.up, Quaternion.identity).GetComponent<血量>();
+        bob.HP = 50;
+        Run(1.05f);
+        bob.HP = -5;
+        Run(0);
+        Assert.Equal((blocks + 10, 2), (Named("血块(Clone)").Length, Named("死掉的天光(Clone)").Length));
     }
 
     [Fact]
@@ -260,15 +267,19 @@ public class MultiplayerTests : GameTest
         Assert.Same(Find("物体"), Get<寻找枪械>("寻找枪械").手枪);
         Do("click 隐藏枪械 寻找");
         Assert.False(Named("物体")[0].activeSelf);
-        Assert.Null(Get<寻找并显示>("寻找并显示").物体);
-        Run(6);
-        Assert.Same(Find("手枪"), Get<寻找并显示>("寻找并显示").物体);
+        Do("click 寻找枪械 寻找");
+        Assert.True(Named("物体")[0].activeSelf);
+        Run(5.9f);
+        Assert.False(Named("手枪")[0].activeSelf);
+        Run(0.1f);
+        Assert.True(Named("手枪")[0].activeSelf);
         Find("ip").SetActive(false);
         Do("click 枪 k");
         Assert.True(Find("ip").activeSelf);
         var bullet = PhotonNetwork.Instantiate("子弹", new Vector3(0, 50, 0), Quaternion.identity);
         Run(0);
         bullet.SetActive(false);
+        Run(0);
         Do("click 子弹管理 SZ");
         Assert.True(bullet.activeSelf);
     }
