@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class ip : MonoBehaviour
 {
-    GameObject gun;
     // Start is called before the first frame update
     void Start()
     {
@@ -12,7 +11,6 @@ public class ip : MonoBehaviour
     void Update()
     {
         // Runs every frame; with several ip objects, the last one updated wins.
-        gun = this.gameObject;
-        GameObject.FindGameObjectWithTag("item1").GetComponent<gun>().guns = gun;
+        GameObject.FindGameObjectWithTag("item1").GetComponent<gun>().guns = gameObject;
     }
 }

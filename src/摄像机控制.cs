@@ -17,11 +17,9 @@ public class 摄像机控制 : MonoBehaviourPunCallbacks
 
     void Update()
     {
-        {
-            // Only the owning client turns its view.
-            if (!photonView.IsMine)
-                return;
-        }
+        // Only the owning client turns its view.
+        if (!photonView.IsMine)
+            return;
 
         if (photonView.IsMine)
         {

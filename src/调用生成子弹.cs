@@ -10,7 +10,7 @@ public class 调用生成子弹 : MonoBehaviour
     public void 生成()
     {
         // Throws if "子弹生成" was missing at Start or has no 生成子弹.
-        子弹生成位置.gameObject.GetComponent<生成子弹>().生成();
+        子弹生成位置.GetComponent<生成子弹>().生成();
     }
     // Start is called before the first frame update
     void Start()

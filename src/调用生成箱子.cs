@@ -9,7 +9,7 @@ public class 调用生成箱子 : MonoBehaviour
     public GameObject 角色;
     public void 调用() {
         角色 = GameObject.Find("生成位置");
-        角色.gameObject.GetComponent<生成箱子>().生成();
+        角色.GetComponent<生成箱子>().生成();
     }
     // Start is called before the first frame update
     void Start()

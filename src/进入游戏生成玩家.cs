@@ -22,7 +22,7 @@ public class 进入游戏生成玩家 : MonoBehaviourPunCallbacks
         {
             倒计时--;
             每秒执行 = 0;
-        };
+        }
 
         倒计时文本.text = "倒计时:" + 倒计时.ToString();
         // Exact equality holds because the countdown steps by whole numbers from 5.
